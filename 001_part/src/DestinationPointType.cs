@@ -1,0 +1,7 @@
+[System.SerializableAttribute()]
+public enum DestinationPointType {
+    
+    ObjectiveTypeDirtLoad,
+    
+    ObjectiveTypeDirtUnload,
+}
