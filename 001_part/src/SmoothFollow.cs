@@ -35,6 +35,10 @@ public class SmoothFollow : UnityEngine.MonoBehaviour {
         this.transform.LookAt(this.target);
     }
     
+    public virtual void SelectedCamera(UnityEngine.Transform target) {
+        this.target = target;
+    }
+    
     public virtual void Main() {
     }
 }

@@ -189,6 +189,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
             this.timerControler.SetActive(false);
             this.pakingController.SetActive(false);
         }
+        this.initRickShawAssets();
         // Help appears once, after 10 seconds. CameraSwitch sets the key to 11, so it never
         // appears again.
         if ((UnityEngine.PlayerPrefs.GetInt("firsttimeHelp") == 0)) {
@@ -371,6 +372,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Stoppingehicle() {
+        ((UnityEngine.Rigidbody)(this.SelectedRickShaw.GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
     }
     
     public virtual void InitValues() {
@@ -422,6 +424,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     public virtual void StartCheckPointTargetTimer() {
+        this.CheckPointTarget.transform.GetChild(0).gameObject.SendMessage("StartTimer", this.SelectedLevelInfo.LTime);
     }
     
     public virtual void StartObjectTargetTimer() {
@@ -575,6 +578,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
         bool temp = true;
         if ((this.mash == temp)) {
             this.SelectedRickShaw.SendMessage("AddSteering");
+            this.mash = false;
         }
         this.GameSounds.ButtonAudioSource.Play();
         UnityEngine.Time.timeScale = 1;
