@@ -135,9 +135,10 @@ public static class Scenes
         env.Snow = Make("Snow", env.gameObject);
         env.BlackOut = Make("BlackOut", env.gameObject, false);
 
-        var passenger = Add<Animator>("Passenger");
-        passenger.gameObject.AddComponent<BusAnimation>().player = passenger.gameObject;
-        passenger.gameObject.AddComponent<DropAnimation>().player = passenger.gameObject;
+        var passenger = Add<Animator>("Passenger").gameObject;
+        passenger.AddComponent<BusAnimation>().player = passenger;
+        var dropping = Add<Animator>("DropPassenger").gameObject;
+        dropping.AddComponent<DropAnimation>().player = dropping;
         Add<Animator>("Cargo").gameObject.AddComponent<CargoAnim>();
         Add<Lugage>("Luggage");
     }

@@ -255,7 +255,8 @@ public class GamePlayTests
         Do("wait 0.02", "Passenger WalkToSit", "Passenger BoardToWalk");
         var animator = Get<Animator>("Passenger");
         Assert.Equal(new[] { false, true }, new[] { animator.GetBool("Sit"), animator.GetBool("BoWalk") });
-        Do("Passenger WalkToDrop", "Passenger DropToWalk");
+        Do("DropPassenger WalkToDrop", "DropPassenger DropToWalk");
+        animator = Get<Animator>("DropPassenger");
         Assert.Equal(new[] { false, true }, new[] { animator.GetBool("Drop"), animator.GetBool("DTOW") });
         Do("Cargo DeliverCargo");
         Assert.True(Get<Animator>("Cargo").GetBool("Cargo"));
