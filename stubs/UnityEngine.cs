@@ -87,8 +87,12 @@ namespace UnityEngine
             if (!received) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
-        static object Convert(object value, Type type) =>
-            value == null || type.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        /// <summary>A value that doesn't convert is handed on as it is, and the call's error is printed.</summary>
+        static object Convert(object value, Type type)
+        {
+            try { return value == null || type.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture); }
+            catch (Exception) { return value; }
+        }
     }
 
     public class Component : Object
