@@ -75,8 +75,7 @@ namespace UnityEngine
             foreach (var due in invokes.Where(i => i.at <= time + 1e-6).OrderBy(i => i.at).ToArray())
             {
                 if (due.repeat > 0) due.at += due.repeat; else invokes.Remove(due);
-                if (due.owner.destroyed) invokes.Remove(due);
-                else due.owner.Call(due.method);
+                due.owner.Call(due.method);
             }
             foreach (var due in coroutines.Where(c => c.at <= time + 1e-6).ToArray())
             {

@@ -47,7 +47,7 @@ namespace UnityEngine
         {
             var c = new T { gameObject = this };
             components.Add(c);
-            if (!Engine.building && activeInHierarchy) (c as MonoBehaviour)?.Enable();
+            if (c is MonoBehaviour script && !Engine.building && activeInHierarchy) script.Enable();
             return c;
         }
 
