@@ -233,9 +233,8 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
             if ((i == selected)) {
                 this.RickShaws[i].SetActive(true);
                 this.SelectedRickShaw = this.RickShaws[i].gameObject;
-                int freePos = 0;
-                this.SelectedRickShaw.transform.position = this.FreePositions[freePos].transform.position;
-                this.SelectedRickShaw.transform.rotation = this.FreePositions[freePos].transform.rotation;
+                this.SelectedRickShaw.transform.position = this.FreePositions[0].transform.position;
+                this.SelectedRickShaw.transform.rotation = this.FreePositions[0].transform.rotation;
             }
             else {
                 UnityEngine.Object.Destroy(this.RickShaws[i]);
@@ -512,13 +511,12 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
         this.Coins.SetActive(false);
         UnityEngine.GameObject.Find("AdInitializer").SendMessage("ShowGameCompleteScreenAddNonStatic");
         this.lockFrom = UnityEngine.PlayerPrefs.GetInt("lockFrom");
-        int cL = this.LevelNo;
-        UnityEngine.Debug.Log(("LevelNo " + cL));
+        UnityEngine.Debug.Log(("LevelNo " + this.LevelNo));
         // The next level unlocks only when the finished level is at or past the current lock point
         // and below 7. For example, lockFrom 3 and level 3 give 4, while replaying level 1 changes
         // nothing.
-        if (((this.lockFrom <= cL) 
-                    && (cL < 7))) {
+        if (((this.lockFrom <= this.LevelNo) 
+                    && (this.LevelNo < 7))) {
             this.lockFrom = (this.lockFrom + 1);
             UnityEngine.PlayerPrefs.SetInt("lockFrom", this.lockFrom);
             UnityEngine.Debug.Log("lockFrom ++ ");
@@ -575,8 +573,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     public virtual void ResumedClick() {
-        bool temp = true;
-        if ((this.mash == temp)) {
+        if ((this.mash == true)) {
             this.SelectedRickShaw.SendMessage("AddSteering");
             this.mash = false;
         }
