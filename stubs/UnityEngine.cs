@@ -52,7 +52,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
         /// <summary>Awake and OnEnable when the object comes into the hierarchy, OnDisable when it leaves.</summary>
         public void SetActive(bool value)

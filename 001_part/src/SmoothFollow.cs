@@ -17,7 +17,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour {
     /// distance is applied at once.
     /// </summary>
     public virtual void LateUpdate() {
-        if (((bool)(this.target) == false)) {
+        if ((this.target == null)) {
             return;
         }
         float wantedRotationAngle = this.target.eulerAngles.y;

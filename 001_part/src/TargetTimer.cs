@@ -32,6 +32,6 @@ public class TargetTimer : UnityEngine.MonoBehaviour {
     }
     
     public virtual void ShowTime() {
-        ((UnityEngine.UI.Text)(this.gameObject.GetComponent(typeof(UnityEngine.UI.Text)))).text = System.Convert.ToString(System.Math.Ceiling(this.timeLeft));
+        this.gameObject.GetComponent<UnityEngine.UI.Text>().text = System.Convert.ToString(System.Math.Ceiling(this.timeLeft));
     }
 }

@@ -166,10 +166,10 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
         this.Steering.SetActive(false);
         this.ArrowIcon.SetActive(true);
         this.SteeringIcon.SetActive(false);
-        if (((bool)(this.targetController) == true)) {
+        if ((this.targetController != null)) {
             this.targetController.SetActive(false);
         }
-        if (((bool)(this.fLevelTCollider) == true)) {
+        if ((this.fLevelTCollider != null)) {
             this.fLevelTCollider.SetActive(false);
             // The collider is shown only on level 0.
             if ((this.LevelNo == 0)) {
@@ -305,7 +305,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
                 this.assetsIcon[i].SetActive(false);
             }
         }
-        if (((bool)(this.SelectedAssets) == true)) {
+        if ((this.SelectedAssets != null)) {
             this.maxtarget = this.SelectedAssets.transform.GetChildCount();
             this.currenttarget = this.maxtarget;
             this.TargetText.text = ((System.Convert.ToString(this.currenttarget) + " / ") 
@@ -371,7 +371,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Stoppingehicle() {
-        ((UnityEngine.Rigidbody)(this.SelectedRickShaw.GetComponent(typeof(UnityEngine.Rigidbody)))).velocity = UnityEngine.Vector3.zero;
+        this.SelectedRickShaw.GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
     }
     
     public virtual void InitValues() {
@@ -432,7 +432,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     
     public virtual void initPlayerPosition(UnityEngine.GameObject player) {
         if (((this.SelectedLevelInfo != null) 
-                    && ((bool)(player) == true))) {
+                    && (player != null))) {
         }
     }
     

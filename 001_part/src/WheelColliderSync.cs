@@ -6,7 +6,7 @@ public class WheelColliderSync : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject TyreWheelColliderGameObject;
     
     public virtual void Start() {
-        this.TyreWheelCollider = ((UnityEngine.WheelCollider)(this.TyreWheelColliderGameObject.GetComponent(typeof(UnityEngine.WheelCollider))));
+        this.TyreWheelCollider = this.TyreWheelColliderGameObject.GetComponent<UnityEngine.WheelCollider>();
     }
     
     /// <summary>
