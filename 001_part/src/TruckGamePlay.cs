@@ -367,10 +367,10 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     public virtual void DisSelectingVehicle() {
-        this.InvokeRepeating("Stoppingehicle", 0.1f, 0.1f);
+        this.InvokeRepeating("StoppingVehicle", 0.1f, 0.1f);
     }
     
-    public virtual void Stoppingehicle() {
+    public virtual void StoppingVehicle() {
         this.SelectedRickShaw.GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
     }
     
@@ -441,7 +441,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     }
     
     /// <summary>
-    /// Adds a flat 400 coins on every completion. MangingStars runs here, synchronously, so newStar
+    /// Adds a flat 400 coins on every completion. ManagingStars runs here, synchronously, so newStar
     /// is already set when FinalGameComplete reads it 0.1 seconds later.
     /// </summary>
     public virtual void ShowGameComplete() {
@@ -454,7 +454,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
         UnityEngine.PlayerPrefs.SetInt("coins", this.coins);
         this.MoneyText.text = System.Convert.ToString(this.coins);
         this.Invoke("FinalGameComplete", 0.1f);
-        this.MangingStars();
+        this.ManagingStars();
     }
     
     /// <summary>
@@ -463,7 +463,7 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
     /// NaN when maxtarget is 0, matches no branch and leaves the previous newStar and
     /// earnedCoinCount.
     /// </summary>
-    public virtual void MangingStars() {
+    public virtual void ManagingStars() {
         string starname = ("Star" + this.LevelNo);
         float t = this.currenttarget;
         float m = this.maxtarget;
