@@ -38,7 +38,4 @@ public class SmoothFollow : UnityEngine.MonoBehaviour {
     public virtual void SelectedCamera(UnityEngine.Transform target) {
         this.target = target;
     }
-    
-    public virtual void Main() {
-    }
 }

@@ -620,7 +620,4 @@ public class TruckGamePlay : UnityEngine.MonoBehaviour {
         this.GameSounds.ButtonAudioSource.Play();
         UnityEngine.Application.LoadLevel("MainMenu");
     }
-    
-    public virtual void Main() {
-    }
 }

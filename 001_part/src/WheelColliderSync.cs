@@ -20,7 +20,4 @@ public class WheelColliderSync : UnityEngine.MonoBehaviour {
         // The mesh sits at full suspension extension, not at the actual contact point.
         this.transform.position = (this.TyreWheelColliderGameObject.transform.position - (this.TyreWheelColliderGameObject.transform.up * this.TyreWheelCollider.suspensionDistance));
     }
-    
-    public virtual void Main() {
-    }
 }
